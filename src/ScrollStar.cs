@@ -1,0 +1,31 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Moves a star left 0.05 units per frame and removes it after 30 seconds.
+/// </summary>
+public class ScrollStar : MonoBehaviour
+{
+    private Rigidbody2D rb;
+    //ブロックの位置
+    private Vector2 defaultpass;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        rb = GetComponent<Rigidbody2D>();
+        defaultpass = transform.position;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        var dx = -0.05f;
+        // Per-frame step; at 60 fps this is 3 units per second.
+        var velocity = new Vector2(dx, rb.velocity.y);
+        //床の移動
+        transform.Translate(velocity);
+        // Repeated each frame; the earliest scheduled destroy, about 30 seconds in, wins.
+        Destroy(gameObject, 30f);
+    }
+}

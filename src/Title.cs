@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Title : MonoBehaviour
+{
+    private void Start()
+    {
+        // Does nothing if no object named BGMManager is found.
+        GameObject.Find("BGMManager")?.GetComponent<BGMManager>()?.Play(BGMManager.BGM.Title);
+    }
+}

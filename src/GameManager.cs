@@ -42,7 +42,7 @@ public class GameManager : MonoBehaviour
 		int OldRec = _score.GetComponent<Score>().highScore;
 
 		//スコアがハイスコアと一致した場合に動作
-		if (highscore == nowScore)
+		if (OldRec == nowScore)
 		{
 			//ActiveをTrueにし、ハイスコア更新時はNewRecordの文言を表示させる
 			NewRecord.SetActive(true);

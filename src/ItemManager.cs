@@ -20,6 +20,9 @@ public class ItemManager : MonoBehaviour
 		{
 			//スコアにポイントを足し合わせる
 			FindObjectOfType<Score>().AddPoint(10);
+			//ジェムの合計を1つ増やして保存する
+			JemNum = PlayerPrefs.GetInt(JemNumKey, 0) + 1;
+			Jem();
 			//取ったアイテムは消える
 			Destroy(gameObject);
 			//SEを再生する
@@ -29,7 +32,6 @@ public class ItemManager : MonoBehaviour
 
 	public void Jem()
 	{
-		// Saves JemNum, which this class never changes from its default.
 		PlayerPrefs.SetInt(JemNumKey, JemNum);
 		PlayerPrefs.Save();
 	}

@@ -15,7 +15,8 @@ public class JemScore : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Shows the Text component's own string form, not a gem count.
-        TotalJem.text = ("" + TotalJem);
+        // Shows the gem total that ItemManager saves.
+        JemNum = PlayerPrefs.GetInt("JemNum", 0);
+        TotalJem.text = ("" + JemNum);
     }
 }

@@ -19,10 +19,7 @@ public class StaffGoal : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// This is a 3D trigger callback, so it fires only for 3D colliders, not for Collider2D.
-    /// </summary>
-    void OnTriggerEnter(Collider collider)
+    void OnTriggerEnter2D(Collider2D collider)
     {
         // When the Player-tagged object enters, the fade-out is shown and the high score is saved.
         if (collider.gameObject.tag == "Player")

@@ -67,8 +67,6 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour { }
 
-    public class Collider : Behaviour { }
-
     // Integrated on the fixed steps under gravity -9.81; no collisions: the host delivers contacts.
     public class Rigidbody2D : Component
     {

@@ -155,14 +155,12 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
 
         internal override bool Alive => gameObject.Alive;
         internal Component Clone() => (Component)MemberwiseClone();
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
-        public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
     }
 
     // Positions only: nothing in this game rotates or scales.
@@ -297,7 +295,7 @@ namespace UnityEngine
                     prefs = new Dictionary<string, object>();
                     foreach (string[] f in System.IO.File.Exists(File) ? System.IO.File.ReadAllLines(File).Select(l => l.Split('\t')) : new string[0][])
                     {
-                        prefs[f[0]] = f[1] == "i" ? int.Parse(f[2]) : float.Parse(f[2], CultureInfo.InvariantCulture);
+                        prefs[f[0]] = f[1] == "i" ? (object)int.Parse(f[2]) : float.Parse(f[2], CultureInfo.InvariantCulture);
                     }
                 }
                 return prefs;
@@ -325,7 +323,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const float FixedStep = 0.02f;
+        const float FixedStep = 0.02f;
 
         internal class Routine
         {

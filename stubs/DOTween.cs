@@ -40,12 +40,7 @@ namespace DG.Tweening
             {
                 return;
             }
-            if (!started)
-            {
-                started = true;
-                Begin();
-                onStart?.Invoke();
-            }
+            Launch();
             elapsed += dt;
             if (elapsed < duration)
             {
@@ -57,6 +52,16 @@ namespace DG.Tweening
             }
         }
 
+        void Launch()
+        {
+            if (!started)
+            {
+                started = true;
+                Begin();
+                onStart?.Invoke();
+            }
+        }
+
         /// <summary>Jumps to the end and fires OnComplete.</summary>
         public void Complete()
         {
@@ -64,12 +69,7 @@ namespace DG.Tweening
             {
                 return;
             }
-            if (!started)
-            {
-                started = true;
-                Begin();
-                onStart?.Invoke();
-            }
+            Launch();
             Apply(1f);
             onComplete?.Invoke();
         }

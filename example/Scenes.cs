@@ -98,6 +98,9 @@ public static class Scenes
         Engine.Set(manager, "NewRecord", Inactive("NewRecord", gameover));
         Child(gameover, "Retry").AddComponent<Retry>();
         Child(gameover, "ReTitle").AddComponent<ReTitle>();
+        GameObject gameoverText = Child(gameover, "GameOverText");
+        gameoverText.AddComponent<Text>().enabled = false;
+        gameoverText.AddComponent<GameOver>().GameoverCanvas = gameover;
 
         // The goal's fade-out, with the clear canvas it shows.
         GameObject fadeOut = Inactive("FadeOut");

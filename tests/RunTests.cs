@@ -70,6 +70,9 @@ public class RunTests : GameTest
         Engine.Run(0.1f);
         Assert.NotNull(GameObject.Find("GameoverCanvas"));
         Assert.NotNull(GameObject.Find("NewRecord"));
+        GameObject text = GameObject.Find("GameOverText");
+        text.GetComponent<GameOver>().Lose();
+        Assert.True(text.GetComponent<UnityEngine.UI.Text>().enabled);
     }
 
     [Fact]

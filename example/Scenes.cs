@@ -13,7 +13,7 @@ public static class Scenes
     public static readonly AudioClip TitleClip = new AudioClip { name = "title" };
     public static readonly AudioClip StaffClip = new AudioClip { name = "staff" };
     public static readonly AudioClip Game1Clip = new AudioClip { name = "game1" };
-    public static readonly AudioClip JumpClip = new AudioClip { name = "jump" };
+    static readonly AudioClip JumpClip = new AudioClip { name = "jump" };
     public static readonly AudioClip ItemClip = new AudioClip { name = "item" };
 
     public static void Build(string scene)
@@ -53,14 +53,14 @@ public static class Scenes
         return bgm;
     }
 
-    public static void Title()
+    static void Title()
     {
         Music();
         new GameObject("Title").AddComponent<Title>();
         new GameObject("StartButton").AddComponent<Start>();
     }
 
-    public static void CharaSel()
+    static void CharaSel()
     {
         new GameObject("SelectedCharacter").AddComponent<SelectedCharacter>();
         GameObject canvas = Inactive("Rank_Canvas");
@@ -82,7 +82,7 @@ public static class Scenes
         Engine.Set(new GameObject("Sel_Saki").AddComponent<Sel_Saki>(), "Rank_Canvas", canvas);
     }
 
-    public static void SampleScene()
+    static void SampleScene()
     {
         new GameObject("Game1").AddComponent<Game1>();
         var scoreObject = new GameObject("Score");
@@ -148,7 +148,7 @@ public static class Scenes
     }
 
     // Player or, for the flying characters, PlayerFry, with its body, animator, sound and effects.
-    public static GameObject Character(string name, bool flies, GameManager manager, GameObject fadeOut)
+    static GameObject Character(string name, bool flies, GameManager manager, GameObject fadeOut)
     {
         var go = new GameObject(name) { tag = "Player" };
         Rigidbody2D body = go.AddComponent<Rigidbody2D>();

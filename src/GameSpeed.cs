@@ -13,9 +13,12 @@ public class GameSpeed : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-          // Sets timeScale again every frame, overriding any change made elsewhere, pauses
-          // included.
-          CheckTimeScale();
+          // Sets timeScale again every frame, except while paused (0), so a resume returns to this
+          // speed.
+          if (Time.timeScale != 0)
+          {
+              CheckTimeScale();
+          }
     }
 
     void CheckTimeScale()

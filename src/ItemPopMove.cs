@@ -10,12 +10,12 @@ public class ItemPopMove : MonoBehaviour
     {
         rigid = GetComponent<Rigidbody2D>();
 		defaultPos = this.transform.position;
+		// y is -2 to 2 as an integer, picked once when the item appears.
+		defaultPos.y = UnityEngine.Random.Range(-2,3);
     }
 
     void FixedUpdate() 
 	{
-		// y is -2 to 2 as an integer, picked again every physics step.
-		defaultPos.y = UnityEngine.Random.Range(-2,3);
 		// PingPong adds 0 to 3, so items land between -2 and 5.
 		rigid.MovePosition(new Vector2(defaultPos.x, defaultPos.y + (Mathf.PingPong(Time.time, 3))));
 	}

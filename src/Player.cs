@@ -34,7 +34,8 @@ public class Player : MonoBehaviour
         animator = GetComponent<Animator>();
         GetEffect.SetActive(false);
         audioSource = GetComponent<AudioSource>();
-        AudioListener.volume = 1;
+        // Keeps the mute saved in the options (1 = muted).
+        AudioListener.volume = PlayerPrefs.GetInt("mute", 0) == 1 ? 0 : 1;
     }
 
     // Update is called once per frame
@@ -65,7 +66,6 @@ public class Player : MonoBehaviour
                 D_Jump_Ef.SetActive(true);
                 D_Jump_Ef2.SetActive(true);
             }
-            audioSource.PlayOneShot(sound_Jump);
             audioSource.PlayOneShot(sound_Jump);
             jumpCount++;
         }

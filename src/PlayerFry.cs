@@ -34,7 +34,8 @@ public class PlayerFry : MonoBehaviour
         // Starts with no drag. Drag 50 is set only during a double jump and is cleared on landing.
         GetComponent<Rigidbody2D>().drag = 0f;
         audioSource = GetComponent<AudioSource>();
-        AudioListener.volume = 1;
+        // Keeps the mute saved in the options (1 = muted).
+        AudioListener.volume = PlayerPrefs.GetInt("mute", 0) == 1 ? 0 : 1;
     }
 
     // Update is called once per frame
@@ -62,7 +63,6 @@ public class PlayerFry : MonoBehaviour
                 // High drag damps the second jump's motion until the next landing.
                 rb2d.drag = 50f;
             }
-            audioSource.PlayOneShot(sound_Jump);
             audioSource.PlayOneShot(sound_Jump);
             jumpCount++;
         }

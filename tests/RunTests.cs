@@ -35,6 +35,11 @@ public class RunTests : GameTest
         Assert.Single(Object.FindObjectsOfType<ItemManager>());
         Engine.Run(0.1f);
         Assert.Equal(2, Object.FindObjectsOfType<ItemManager>().Length);
+        // An item keeps its height and only bobs.
+        Transform bobbing = Object.FindObjectsOfType<ItemManager>()[0].transform;
+        float y = bobbing.position.y;
+        Engine.Run(0.1f);
+        Assert.InRange(bobbing.position.y - y, 0f, 0.2f);
 
         GameObject rin = GameObject.Find("Rin");
         GameObject item = Object.FindObjectsOfType<ItemManager>()[0].gameObject;
@@ -113,7 +118,9 @@ public class RunTests : GameTest
     {
         Scenes.Music();
         Choose(SelectedCharacter.Characters.Nana);
+        PlayerPrefs.SetInt("mute", 1);
         Load("SampleScene");
+        Assert.Equal(0, AudioListener.volume);
         GameObject nana = GameObject.Find("Nana");
         Assert.NotNull(nana);
         Assert.Equal(new[] { "Nana" }, new[] { "Lilith", "Gosenzo", "Nana", "MetalHoney", "Rin", "Saki" }.Where(n => GameObject.Find(n)));
@@ -302,6 +309,13 @@ public class RunTests : GameTest
         Assert.Equal(before + 1f / 60, Time.time, 4);
 
         new GameObject("GameSpeed").AddComponent<GameSpeed>();
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Equal(2f / 60, Time.deltaTime, 4);
+        pause.onClick();
+        Engine.Run(0.1f);
+        Assert.Equal(0, Time.deltaTime);
+        pause.onClick();
         Engine.Frame();
         Engine.Frame();
         Assert.Equal(2f / 60, Time.deltaTime, 4);

@@ -18,7 +18,7 @@ public class camera : MonoBehaviour
         float ratio = defaultWidth / defaultHeight;
 
         // ③今回のゲーム画面の縦横サイズから、画面のアスペクト比を求める.
-        float window = (float)Screen.width / (float)Screen.height;
+        float window = (float)Screen.width / Screen.height;
 
         // ④基準とする画面アスペクト比と、今回の画面アスペクト比を割ることにより、
         // ③の結果から、 求めたいサイズを計算する.

@@ -9,14 +9,14 @@ using UnityEngine.SceneManagement;
 public class Block : MonoBehaviour
 {
     private Rigidbody2D rb;
-    private Vector2 defaultpass;
+    private Vector2 defaultPos;
     private Transform vcamTransform;
 
     // Start is called before the first frame update
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
-        defaultpass = transform.position;
+        defaultPos = transform.position;
         // Needs an object named "CM vcam1" in the scene, or Find returns null and this throws.
         vcamTransform = GameObject.Find("CM vcam1").GetComponent<Transform>();
     }

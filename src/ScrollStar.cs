@@ -8,13 +8,13 @@ public class ScrollStar : MonoBehaviour
 {
     private Rigidbody2D rb;
     //ブロックの位置
-    private Vector2 defaultpass;
+    private Vector2 defaultPos;
 
     // Start is called before the first frame update
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
-        defaultpass = transform.position;
+        defaultPos = transform.position;
     }
 
     // Update is called once per frame

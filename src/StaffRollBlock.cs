@@ -3,13 +3,13 @@ using UnityEngine;
 public class StaffRollBlock : MonoBehaviour
 {
     Rigidbody2D rb;
-    private Vector2 defaultpass;
+    private Vector2 defaultPos;
 
     // Start is called before the first frame update
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
-        defaultpass = transform.position;
+        defaultPos = transform.position;
     }
 
     // Update is called once per frame

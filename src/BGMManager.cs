@@ -59,7 +59,7 @@ public class BGMManager : MonoBehaviour
 	[SerializeField] float game1Volume = 1.0f;
 
 	/// <summary>
-	/// Shown code never reads maxVolume.
+	/// Nothing reads maxVolume.
 	/// </summary>
 	float maxVolume = 1.0f;
 
